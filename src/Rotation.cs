@@ -27,8 +27,7 @@ public class Rotation : MonoBehaviour
 		GameObject.FindGameObjectWithTag("MainCamera").transform.eulerAngles=cameraAngles;
 		
 		Vector3 angles=transform.eulerAngles;
-		// y already includes sensitivityY, so the yaw is scaled by it twice.
-		angles.y=y*sensitivityY;
+		angles.y=y;
 		transform.eulerAngles=angles;
 	}
 }

@@ -50,15 +50,13 @@ public class friendly : MonoBehaviour
 		Vector3 targetPoint=new Vector3(0,0,0);
 		
 		//get minion distance
-		int shortest=9999999;
+		float shortest=9999999;
 		// The nearest-target fields are only set when something is found, so after every target is
 		// gone they keep the old reference.
 		GameObject[] minionMinion=GameObject.FindGameObjectsWithTag("minion");
 		for(int i=0;i<minionMinion.Length;i++){
 			if(Vector3.Distance(transform.position,minionMinion[i].transform.position)<shortest){
-				// Truncating to int lets a later target that is up to one unit farther still
-				// replace the chosen one.
-				shortest=(int)Vector3.Distance(transform.position,minionMinion[i].transform.position);
+				shortest=Vector3.Distance(transform.position,minionMinion[i].transform.position);
 				minion=minionMinion[i];
 			}
 		}
@@ -68,7 +66,7 @@ public class friendly : MonoBehaviour
 		GameObject[] itemItem=GameObject.FindGameObjectsWithTag("item");
 		for(int i=0;i<itemItem.Length;i++){
 			if(Vector3.Distance(transform.position,itemItem[i].transform.position)<shortest){
-				shortest=(int)Vector3.Distance(transform.position,itemItem[i].transform.position);
+				shortest=Vector3.Distance(transform.position,itemItem[i].transform.position);
 				nearestItem=itemItem[i];
 			}
 		}
@@ -80,7 +78,7 @@ public class friendly : MonoBehaviour
 			if(Vector3.Distance(transform.position,flagFlag[i].transform.position)<shortest){
 				// Logs on every closer flag found, every frame.
 				Debug.Log(i + ", "+ flagFlag[i] + ", "+ flagFlag[i].transform.position);
-				shortest=(int)Vector3.Distance(transform.position,flagFlag[i].transform.position);
+				shortest=Vector3.Distance(transform.position,flagFlag[i].transform.position);
 				nearestFlagT=flagFlag[i].transform;
 			}
 		}
@@ -146,15 +144,11 @@ public class friendly : MonoBehaviour
 	
 	public virtual void crash (object targetPoint,object isEnemy){
 		
-		// State 2 is set and then at once overwritten with 1, so it ends at 1 every frame.
 		if(animator.GetInteger("state")!=2)
 			animator.SetInteger("state",2);											//animation
-		if(animator.GetInteger("state")!=1)
-			animator.SetInteger("state",1);											//animation
 		
 		Vector3 targetDir=(Vector3)targetPoint-transform.position;
-		// Sets y to this unit's height rather than zero, so the look direction is not level.
-		targetDir.y=transform.position.y;
+		targetDir.y=0;
 		Quaternion targetRotation=Quaternion.LookRotation(targetDir);
 		transform.rotation=Quaternion.Slerp(transform.rotation,targetRotation,Time.deltaTime*turningSpeed); // turning direction
 		//part2 for position

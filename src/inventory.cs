@@ -25,6 +25,13 @@ public class inventory : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// Called by name through SendMessage("AddInventory") from friendly when it collects an item.
+	/// </summary>
+	public virtual void AddInventory (GameObject item){
+		inventoryList.Add(itemList.GetItemList(0));
+	}
+	
 	public virtual void OnGUI (){
 		for(int i=0;i<inventoryList.Count;i++){
 			// Icons stack down the left edge, 50 px each with a 60 px pitch: the third sits at y =
