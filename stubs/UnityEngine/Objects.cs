@@ -55,8 +55,10 @@ namespace UnityEngine
 			all.Add(this);
 		}
 
-		// The objects of the scene, prefabs left out.
+		// The objects of the scene, prefabs left out, and their components of a type.
 		public static List<GameObject> Live => all.FindAll(g => !g.prefab);
+
+		internal static List<T> Components<T>() => Live.SelectMany(g => g.components).OfType<T>().ToList();
 
 		T Join<T>(T component) where T : Component
 		{
@@ -230,12 +232,10 @@ namespace UnityEngine
 	{
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-		static List<Collider> Colliders => GameObject.Live.SelectMany(g => g.components).OfType<Collider>().ToList();
-
 		// Moves the rigidbodies, pulls them down to the ground at y = 0, and tells of colliders that start to overlap.
 		internal static void Step()
 		{
-			foreach (Rigidbody body in GameObject.Live.SelectMany(g => g.components).OfType<Rigidbody>())
+			foreach (Rigidbody body in GameObject.Components<Rigidbody>())
 			{
 				body.velocity.y -= 9.81f * Time.deltaTime;
 				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
@@ -243,7 +243,7 @@ namespace UnityEngine
 					body.transform.position.y = body.velocity.y = 0;
 			}
 			var now = new HashSet<(Collider, Collider)>();
-			List<Collider> colliders = Colliders;
+			List<Collider> colliders = GameObject.Components<Collider>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
@@ -251,12 +251,10 @@ namespace UnityEngine
 					if (Vector3.Distance(a.transform.position, b.transform.position) >= a.radius + b.radius)
 						continue;
 					now.Add((a, b));
-					if (touching.Contains((a, b)))
-						continue;
-					foreach (Component c in a.gameObject.components.ToList())
-						c.Call("OnCollisionEnter", new Collision { gameObject = b.gameObject, transform = b.transform });
-					foreach (Component c in b.gameObject.components.ToList())
-						c.Call("OnCollisionEnter", new Collision { gameObject = a.gameObject, transform = a.transform });
+					if (!touching.Contains((a, b)))
+						foreach (var (self, other) in new[] { (a, b), (b, a) })
+							foreach (Component c in self.gameObject.components.ToList())
+								c.Call("OnCollisionEnter", new Collision { gameObject = other.gameObject, transform = other.transform });
 				}
 			touching = now;
 		}
@@ -266,7 +264,7 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit();
 			Vector3 d = direction.normalized;
-			foreach (Collider c in Colliders.Where(c => (1 << c.gameObject.layer & layerMask) != 0))
+			foreach (Collider c in GameObject.Components<Collider>().Where(c => (1 << c.gameObject.layer & layerMask) != 0))
 			{
 				Vector3 toCentre = c.transform.position - origin;
 				float along = toCentre.x * d.x + toCentre.y * d.y + toCentre.z * d.z;
@@ -318,7 +316,7 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			List<MonoBehaviour> behaviours = GameObject.Live.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+			List<MonoBehaviour> behaviours = GameObject.Components<MonoBehaviour>();
 			foreach (MonoBehaviour b in behaviours.Where(b => !b.started))
 			{
 				b.started = true;

@@ -10,12 +10,7 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 
-		public Vector3(float x, float y, float z)
-		{
-			this.x = x;
-			this.y = y;
-			this.z = z;
-		}
+		public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 forward => new Vector3(0, 0, 1);
@@ -37,13 +32,7 @@ namespace UnityEngine
 	{
 		public float x, y, z, w;
 
-		public Quaternion(float x, float y, float z, float w)
-		{
-			this.x = x;
-			this.y = y;
-			this.z = z;
-			this.w = w;
-		}
+		public Quaternion(float x, float y, float z, float w) => (this.x, this.y, this.z, this.w) = (x, y, z, w);
 
 		public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
@@ -73,13 +62,7 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 
-		public Rect(float x, float y, float width, float height)
-		{
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
-		}
+		public Rect(float x, float y, float width, float height) => (this.x, this.y, this.width, this.height) = (x, y, width, height);
 
 		public override string ToString() => $"({x}, {y}, {width}, {height})";
 	}
@@ -135,13 +118,9 @@ namespace UnityEngine
 		public static int width = 800, height = 600;
 	}
 
-	public class Texture : Object
-	{
-	}
+	public class Texture : Object { }
 
-	public class Texture2D : Texture
-	{
-	}
+	public class Texture2D : Texture { }
 
 	public class GUIStyle
 	{
