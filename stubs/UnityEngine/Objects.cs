@@ -83,11 +83,17 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, params object[] value)
 		{
+			if (!Send(methodName, value))
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+
+		// Calls the method on each of its components that has it; false when none has.
+		internal bool Send(string method, params object[] args)
+		{
 			bool received = false;
 			foreach (Component c in components.ToList())
-				received |= c.Call(methodName, value);
-			if (!received)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+				received |= c.Call(method, args);
+			return received;
 		}
 
 		public static GameObject Find(string name) => Live.Find(g => g.name == name);
@@ -173,7 +179,11 @@ namespace UnityEngine
 		// Degrees 0 to 360; the rotation turns about Z, then X, then Y.
 		public Vector3 eulerAngles
 		{
-			get { return new Vector3(Degrees(MathF.Asin(Mathf.Clamp(-forward.y, -1, 1))), Degrees(MathF.Atan2(forward.x, forward.z)), Degrees(MathF.Atan2(right.y, up.y))); }
+			get
+			{
+				Vector3 f = forward;
+				return new Vector3(Degrees(MathF.Asin(Mathf.Clamp(-f.y, -1, 1))), Degrees(MathF.Atan2(f.x, f.z)), Degrees(MathF.Atan2(right.y, up.y)));
+			}
 			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
 		}
 
@@ -253,8 +263,7 @@ namespace UnityEngine
 					now.Add((a, b));
 					if (!touching.Contains((a, b)))
 						foreach (var (self, other) in new[] { (a, b), (b, a) })
-							foreach (Component c in self.gameObject.components.ToList())
-								c.Call("OnCollisionEnter", new Collision { gameObject = other.gameObject, transform = other.transform });
+							self.gameObject.Send("OnCollisionEnter", new Collision { gameObject = other.gameObject, transform = other.transform });
 				}
 			touching = now;
 		}
