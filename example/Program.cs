@@ -24,7 +24,7 @@ public static class Program
 				for (int i = 0; i < frames && !Application.hasQuit; i++)
 					Application.Frame();
 			else if (words.Length == 2 && Enum.TryParse(last, true, out KeyCode key) && command is "key" or "hold" or "release")
-				_ = command == "key" ? Input.pressed.Add(key) : command == "hold" ? Input.held.Add(key) : Input.held.Remove(key);
+				_ = command == "key" ? Input.pressed.Add(key) : command == "hold" ? Input.held.Add(key) & Input.pressed.Add(key) : Input.held.Remove(key);
 			else if (command == "axis" && words.Length > 2 && float.TryParse(last, out float value))
 				Input.axes[string.Join(" ", words[1..^1])] = value;
 			else if (command == "click" && words.Length == 3 && float.TryParse(words[1], out float x) && float.TryParse(last, out float y))

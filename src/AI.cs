@@ -47,7 +47,7 @@ public class AI : MonoBehaviour
 	/// effect before removing the object.
 	/// </summary>
 	public virtual void Destroy(){
-		Instantiate(deathParticle,transform.position,new Quaternion(0,0,0,0));
+		Instantiate(deathParticle,transform.position,Quaternion.identity);
 		Destroy(gameObject);
 	}
 }

@@ -19,12 +19,11 @@ public class Movement : MonoBehaviour
 		
 		// Jump and dash share one cooldown, so either one blocks both for rate seconds.
 		if(nextTime<Time.time){
-			if (Input.GetKey (KeyCode.Space)){
+			if (Input.GetKeyDown (KeyCode.Space)){
 				nextTime=Time.time+rate;
 				gameObject.GetComponent<Rigidbody>().AddForce(transform.up*jumpSpeed*25);
 			}
-			// GetKeyDown fires once per press, while the jump repeats whenever Space is held after
-			// the cooldown.
+			// GetKeyDown fires once per press, so a held key neither jumps nor dashes again.
 			if(Input.GetKeyDown (KeyCode.LeftControl)){
 				nextTime=Time.time+rate;
 				// With no movement input, both axes are zero and the dash adds no force.

@@ -93,11 +93,9 @@ public class friendly : MonoBehaviour
 			//go to flag
 			if(animator.GetInteger("state")!=1)
 				animator.SetInteger("state",1);											//animation
-			// Normalized before y is cleared, so the flat step is shorter than speed when the flag
-			// sits higher or lower.
 			targetPoint=nearestFlagT.position-transform.position;
-			targetPoint=targetPoint.normalized;
 			targetPoint.y=0;
+			targetPoint=targetPoint.normalized;
 			if(PassForbidEntry(targetPoint,speed))
 			transform.position=transform.position+targetPoint*speed*Time.deltaTime;
 			transform.LookAt(new Vector3(nearestFlagT.position.x,transform.position.y,nearestFlagT.position.z));
@@ -112,8 +110,8 @@ public class friendly : MonoBehaviour
 			if(animator.GetInteger("state")!=1)
 				animator.SetInteger("state",1);											//animation
 			targetPoint=nearestItem.transform.position-transform.position;
-			targetPoint=targetPoint.normalized;
 			targetPoint.y=0;
+			targetPoint=targetPoint.normalized;
 			if(PassForbidEntry(targetPoint,speed))
 			transform.position=transform.position+targetPoint*speed*Time.deltaTime;
 			transform.LookAt(new Vector3(nearestItem.transform.position.x,transform.position.y,nearestItem.transform.position.z));
@@ -128,8 +126,8 @@ public class friendly : MonoBehaviour
 			if(animator.GetInteger("state")!=1)
 				animator.SetInteger("state",1);											//animation
 			targetPoint=homePoint-transform.position;
-			targetPoint=targetPoint.normalized;
 			targetPoint.y=0;
+			targetPoint=targetPoint.normalized;
 			if(PassForbidEntry(targetPoint,speed))
 			transform.position=transform.position+targetPoint*speed*Time.deltaTime;
 			transform.LookAt(new Vector3(homePoint.x,transform.position.y,homePoint.z));
@@ -166,7 +164,7 @@ public class friendly : MonoBehaviour
 			col.transform.gameObject.SendMessage("Destroy");
 			health--;
 			if(health<=0){
-				Instantiate(deathParticle,transform.position,new Quaternion(0,0,0,0));
+				Instantiate(deathParticle,transform.position,Quaternion.identity);
 				Destroy(gameObject);
 			}
 		}
