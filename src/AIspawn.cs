@@ -21,10 +21,10 @@ public class AIspawn : MonoBehaviour
 		// Random.Range with ints excludes the upper bound, so each wave is 2 to 7 enemies.
 		int number=Random.Range(2,8);
 		for (int i=0; i<number; i++){
-			GameObject bbbbbb=Instantiate(enemy);
+			GameObject newEnemy=Instantiate(enemy);
 			// Throws when spawnPoints is empty.
-			bbbbbb.transform.position=spawnPoints[Random.Range(0,spawnPoints.Length)].position;
-			((AI)bbbbbb.GetComponent("AI")).castle=castle;
+			newEnemy.transform.position=spawnPoints[Random.Range(0,spawnPoints.Length)].position;
+			((AI)newEnemy.GetComponent("AI")).castle=castle;
 		}
 	}
 }

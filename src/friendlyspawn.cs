@@ -21,10 +21,10 @@ public class friendlyspawn : MonoBehaviour
 		// Counts live objects tagged "friendly" each time, so losses free up slots and the cap
 		// stays at 8.
 		if(friendlyArray.Length<8){ // only allow 8 or less friendly
-			GameObject bbbbbb=Instantiate(friendly);
-			bbbbbb.transform.position=spawnPoints[Random.Range(0,spawnPoints.Length)].position;
+			GameObject newFriendly=Instantiate(friendly);
+			newFriendly.transform.position=spawnPoints[Random.Range(0,spawnPoints.Length)].position;
 			
-			((global::friendly)bbbbbb.GetComponent("friendly")).mainGameController=mainGameController;
+			((global::friendly)newFriendly.GetComponent("friendly")).mainGameController=mainGameController;
 		}
 	}
 }
