@@ -53,33 +53,33 @@ public class friendly : MonoBehaviour
 		float shortest=9999999;
 		// The nearest-target fields are only set when something is found, so after every target is
 		// gone they keep the old reference.
-		GameObject[] minionMinion=GameObject.FindGameObjectsWithTag("minion");
-		for(int i=0;i<minionMinion.Length;i++){
-			if(Vector3.Distance(transform.position,minionMinion[i].transform.position)<shortest){
-				shortest=Vector3.Distance(transform.position,minionMinion[i].transform.position);
-				minion=minionMinion[i];
+		GameObject[] minions=GameObject.FindGameObjectsWithTag("minion");
+		for(int i=0;i<minions.Length;i++){
+			if(Vector3.Distance(transform.position,minions[i].transform.position)<shortest){
+				shortest=Vector3.Distance(transform.position,minions[i].transform.position);
+				minion=minions[i];
 			}
 		}
 		
 		//get item distance
 		shortest=9999999;
-		GameObject[] itemItem=GameObject.FindGameObjectsWithTag("item");
-		for(int i=0;i<itemItem.Length;i++){
-			if(Vector3.Distance(transform.position,itemItem[i].transform.position)<shortest){
-				shortest=Vector3.Distance(transform.position,itemItem[i].transform.position);
-				nearestItem=itemItem[i];
+		GameObject[] items=GameObject.FindGameObjectsWithTag("item");
+		for(int i=0;i<items.Length;i++){
+			if(Vector3.Distance(transform.position,items[i].transform.position)<shortest){
+				shortest=Vector3.Distance(transform.position,items[i].transform.position);
+				nearestItem=items[i];
 			}
 		}
 		
 		//get flag distance
 		shortest=9999999;
-		GameObject[] flagFlag=GameObject.FindGameObjectsWithTag("flag");
-		for(int i=0;i<flagFlag.Length;i++){
-			if(Vector3.Distance(transform.position,flagFlag[i].transform.position)<shortest){
+		GameObject[] flags=GameObject.FindGameObjectsWithTag("flag");
+		for(int i=0;i<flags.Length;i++){
+			if(Vector3.Distance(transform.position,flags[i].transform.position)<shortest){
 				// Logs on every closer flag found, every frame.
-				Debug.Log(i + ", "+ flagFlag[i] + ", "+ flagFlag[i].transform.position);
-				shortest=Vector3.Distance(transform.position,flagFlag[i].transform.position);
-				nearestFlagT=flagFlag[i].transform;
+				Debug.Log(i + ", "+ flags[i] + ", "+ flags[i].transform.position);
+				shortest=Vector3.Distance(transform.position,flags[i].transform.position);
+				nearestFlagT=flags[i].transform;
 			}
 		}
 		
