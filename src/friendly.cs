@@ -36,9 +36,9 @@ public class friendly : MonoBehaviour
 	/// steps pass. Example: at 3 from home, a step ending at 2.9 is refused and one ending at 3.1
 	/// passes.
 	/// </summary>
-	public virtual bool PassForbidEntry (object direction,object speed){
-		if(Vector3.Distance(transform.position+(Vector3)direction*System.Convert.ToSingle(speed)*Time.deltaTime,homePoint)>=homePointDistance	//distance issue
-		||Vector3.Distance(transform.position+(Vector3)direction*System.Convert.ToSingle(speed)*Time.deltaTime,homePoint)>=Vector3.Distance(transform.position,homePoint))	//direction issue
+	public virtual bool PassForbidEntry (Vector3 direction,float speed){
+		if(Vector3.Distance(transform.position+direction*speed*Time.deltaTime,homePoint)>=homePointDistance	//distance issue
+		||Vector3.Distance(transform.position+direction*speed*Time.deltaTime,homePoint)>=Vector3.Distance(transform.position,homePoint))	//direction issue
 		return true;
 		else
 		return false;
@@ -140,12 +140,12 @@ public class friendly : MonoBehaviour
 		
 	}
 	
-	public virtual void crash (object targetPoint,object isEnemy){
+	public virtual void crash (Vector3 targetPoint,bool isEnemy){
 		
 		if(animator.GetInteger("state")!=2)
 			animator.SetInteger("state",2);											//animation
 		
-		Vector3 targetDir=(Vector3)targetPoint-transform.position;
+		Vector3 targetDir=targetPoint-transform.position;
 		targetDir.y=0;
 		Quaternion targetRotation=Quaternion.LookRotation(targetDir);
 		transform.rotation=Quaternion.Slerp(transform.rotation,targetRotation,Time.deltaTime*turningSpeed); // turning direction
