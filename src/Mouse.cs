@@ -7,7 +7,7 @@ public class Mouse : MonoBehaviour
 	}
 	
 	public virtual void  Update (){
-		RaycastHit hit=new RaycastHit ();
+		RaycastHit hit;
 		// Layer mask 256 is bit 8, so only colliders on layer 8 are tested; the ray follows the
 		// object's facing.
 		if(Physics.Raycast(transform.position,transform.forward,out hit,100,256))

@@ -47,7 +47,7 @@ public class friendly : MonoBehaviour
 	public virtual void  Update (){
 		
 		// Stays zero whenever the unit only fights or idles.
-		Vector3 targetPoint=new Vector3(0,0,0);
+		Vector3 targetPoint=Vector3.zero;
 		
 		//get minion distance
 		float shortest=9999999;
